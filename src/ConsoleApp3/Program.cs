@@ -13,7 +13,7 @@ namespace ConsoleApp3
             // CGI header; the blank line after it ends the headers, so the HTML must follow.
             Console.WriteLine("Content-type: text/html\n\n");
             Console.WriteLine("<!DOCTYPE html><html lang = 'ja'>");
-            Console.WriteLine("<head><meta charset = 'UTF - 8'>");
+            Console.WriteLine("<head><meta charset = 'UTF-8'>");
 
 
             using (var sr = new StreamReader(@"V:\jobmail\m\nn.txt"))
