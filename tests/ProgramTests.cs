@@ -10,6 +10,7 @@ namespace ConsoleApp3.Tests
         [Theory]
         [InlineData("E69DB1E4BAACE983BD", "東京都")]
         [InlineData("E69DB1E4BAACE983BD0", "東京都")]
+        [InlineData("E", "")]
         [InlineData("3C623E", "&lt;b&gt;")]
         [InlineData("", "")]
         public void ServesTemplateWithPlace(string query, string place)

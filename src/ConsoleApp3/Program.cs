@@ -24,7 +24,7 @@ namespace ConsoleApp3
                 // Expected to be bare hex pairs without '%', e.g. "E5A4A7".
                 string basyo = Environment.GetEnvironmentVariable("QUERY_STRING");
                 var len = basyo.Length;
-                if (len > 0)
+                if (len > 1)
                 {
                     hatu = "%" + basyo.Substring(0, 2);
                     // For "E5A4A7" this builds "%E5%A4%A7". A trailing odd digit is dropped, since
