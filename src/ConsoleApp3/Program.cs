@@ -18,7 +18,7 @@ namespace ConsoleApp3
 
             using (var sr = new StreamReader(@"V:\jobmail\m\nn.txt"))
             {
-                const string semap = "大阪市";
+                const string placeholder = "大阪市";
                 string line = "";
                 string hatu = "";
                 // Expected to be bare hex pairs without '%', e.g. "E5A4A7".
@@ -52,7 +52,7 @@ namespace ConsoleApp3
                     byte[] buffer;
                     buffer = Encoding.UTF8.GetBytes(@line);
                     // Every occurrence of the fixed city on each line is replaced.
-                    Console.WriteLine(Encoding.UTF8.GetString(buffer).Replace(semap, hatu)
+                    Console.WriteLine(Encoding.UTF8.GetString(buffer).Replace(placeholder, hatu)
                     );
                 }
 
