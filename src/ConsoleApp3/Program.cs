@@ -49,11 +49,8 @@ namespace ConsoleApp3
                 
                 while ((line = sr.ReadLine()) != null)
                 {
-                    byte[] buffer;
-                    buffer = Encoding.UTF8.GetBytes(@line);
                     // Every occurrence of the fixed city on each line is replaced.
-                    Console.WriteLine(Encoding.UTF8.GetString(buffer).Replace(placeholder, hatu)
-                    );
+                    Console.WriteLine(line.Replace(placeholder, hatu));
                 }
 
             }
